@@ -1,0 +1,17 @@
+using System.Linq;
+
+namespace NORDEVEX.API.Definitions.Policies
+{
+    ///<summary>
+    ///Classes that are related to Policies in the API reside in this namespace.
+    ///Entities that can be saved or loaded are represented by objects that inherit from BaseDefinition.
+    ///As these entities are often related to each other through references, 
+    ///there are also other classes that contain collections of references of these entities.
+    ///For instance, the OT Policy definition (OvertimeDefinition) contains a reference to the Wage Category. 
+    ///The collection of well defined references is called "References" and is also a part of the OT Policy class.
+    ///</summary>
+    [System.Runtime.CompilerServices.CompilerGenerated]
+    public class NamespaceDoc
+    {
+    }
+}
