@@ -223,7 +223,7 @@ namespace NORDEVEX.API
         /// Gets pay policies.
         /// </summary>
         [XmlRpcMethod(Description="Gets pay policies. <a href=\"http://docs.example/search.html?SearchText=GetPolicies\" target=_blank>Read more</a>")]
-        Policies.Policy[] GetPolicies(int[] policyIds);
+        Definitions.Policies.Policy[] GetPolicies(int[] policyIds);
         /// <summary>
         /// Gets basic information of devices.
         /// </summary>
