@@ -7,7 +7,8 @@
 #   installer.sh install DIR     lay out DIR (first time) and run the install from it
 #   installer.sh uninstall DIR   run the uninstall from DIR
 #   installer.sh lan-server start|stop   a server with `tam` on the second namespace, port 3306
-#   installer.sh teardown        stop every server started here and remove the namespaces
+#   installer.sh teardown        end any install still running, stop every server started here
+#                                and remove the namespaces
 set -e
 root=$(cd "$(dirname "$0")/.." && pwd)
 ns=${NORDEVEX_NS:-nordevex-inst}
@@ -46,11 +47,13 @@ build() {
   [ -e "$kernel32" ] || gcc -shared -fPIC -o "$kernel32" "$root/stubs/windows/kernel32.c"
 }
 
+# The package's files; my.ini and data/ only where the folder has none yet.
 layout() {
   build
   mkdir -p "$1/bin" "$1/bin64"
   cp -r "$lib/." "$1/"
   cp "$root/stubs/windows/mysqld.exe" "$1/bin/"; cp "$root/stubs/windows/mysqld.exe" "$1/bin64/"
+  [ -e "$1/my.ini" ] && return
   printf '[client]\nport=3306\n\n[mysqld]\nbasedir=$basedir\ndatadir=$datadir\nport=3306\n' > "$1/my.ini"
   datadir "$1/data" '<database-password>'
   cp "$1/data/ib_logfile0" "$1/data/ib_logfile0.clean"
@@ -66,7 +69,7 @@ run_host() {
 case "$1" in
   install)
     dir=$(mkdir -p "$2" && cd "$2" && pwd)
-    [ -e "$dir/my.ini" ] || layout "$dir"
+    layout "$dir"
     run_host "$dir/Database_Setup_Library.dll" ;;
   uninstall)
     dir=$(cd "$2" && pwd)
@@ -80,10 +83,12 @@ case "$1" in
       for _ in $(seq 60); do mariadb-admin --no-defaults -S "$landata/mysqld.sock" ping >/dev/null 2>&1 && exit 0; sleep 0.5; done
       exit 1
     fi
-    [ -e "$landata/mysqld.pid" ] && kill "$(cat "$landata/mysqld.pid")" && while [ -e "$landata/mysqld.pid" ]; do sleep 0.2; done ;;
+    [ ! -e "$landata/mysqld.pid" ] || { kill "$(cat "$landata/mysqld.pid")"; while [ -e "$landata/mysqld.pid" ]; do sleep 0.2; done; } ;;
   teardown)
+    pkill -f InstallHost.exe || true
     for s in "$NORDEVEX_SERVICES"/*; do [ -e "$s" ] && PATH="$root/stubs/windows:$PATH" net stop "$(basename "$s")" >/dev/null || true; done
     "$0" lan-server stop || true
-    ip netns del "$ns" 2>/dev/null || true; ip netns del "$lan" 2>/dev/null || true ;;
-  *) sed -n '2,13p' "$0"; exit 2 ;;
+    ip netns del "$ns" 2>/dev/null || true; ip netns del "$lan" 2>/dev/null || true
+    rm -rf "$NORDEVEX_SERVICES" "$landata" ;;
+  *) sed -n '2,14p' "$0"; exit 2 ;;
 esac
