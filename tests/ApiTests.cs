@@ -55,6 +55,7 @@ namespace Tests
         public void LoginRefusesAWrongPassword()
         {
             var fault = Assert.Throws<XmlRpcFaultException>(() => api.Login("admin", "wrong"));
+            Assert.Equal(2, fault.FaultCode);
             Assert.Contains("password", fault.FaultString);
         }
 

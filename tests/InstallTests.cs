@@ -87,7 +87,7 @@ namespace Tests
             using (var holder = Hold3306())
             {
                 var p = Installer("install");
-                Support.Click("3306");
+                Support.Click("3306", false);
                 Support.Run("xdotool", "key Up");
                 Support.Click("OK");
                 Support.Click("OK");

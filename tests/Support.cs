@@ -59,24 +59,24 @@ namespace Tests
             return result.Item2.Trim();
         }
 
+        static string[] Showing(string text)
+        {
+            return Run("xdotool", "search --onlyvisible --name \"^" + text + "$\"").Item2.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+        }
+
         /// <summary>
         /// Waits for a control whose text is this (a button, the port field) to show on the
-        /// display, and clicks it.
+        /// display and clicks it; for a button, waits until it has gone with its window.
         /// </summary>
-        public static void Click(string text)
+        public static void Click(string text, bool button = true)
         {
-            for (int i = 0; i < 600; i++)
-            {
-                var found = Run("xdotool", "search --onlyvisible --name \"^" + text + "$\"");
-                if (found.Item1 == 0)
-                {
-                    Thread.Sleep(500);
-                    Run("xdotool", "mousemove --window " + found.Item2.Split('\n')[0] + " 10 5 click 1");
-                    return;
-                }
-                Thread.Sleep(200);
-            }
-            throw new TimeoutException("nothing shows " + text);
+            if (!SpinWait.SpinUntil(() => Showing(text).Any(), 120000))
+                throw new TimeoutException("nothing shows " + text);
+            Thread.Sleep(500);
+            string window = Showing(text)[0];
+            Run("xdotool", "mousemove --window " + window + " 10 5 click 1");
+            if (button && !SpinWait.SpinUntil(() => !Showing(text).Contains(window), 30000))
+                throw new TimeoutException(text + " is still showing");
         }
     }
 
