@@ -12,23 +12,44 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
+    /// An X display of their own for the installs, apart from the windows of the in-process tests.
+    /// </summary>
+    public sealed class DisplayFixture : IDisposable
+    {
+        readonly Process xvfb = Support.Start("Xvfb", "-displayfd 1 -screen 0 1024x768x24");
+        public readonly string Display;
+
+        public DisplayFixture()
+        {
+            Display = ":" + xvfb.StandardOutput.ReadLine().Trim();
+        }
+
+        public void Dispose()
+        {
+            xvfb.Kill();
+        }
+    }
+
+    /// <summary>
     /// The install jobs run from the README's start command (stubs/installer.sh), answering the
     /// dialogs on the display that the tests run under.
     /// </summary>
-    public class InstallTests : IDisposable
+    public class InstallTests : IClassFixture<DisplayFixture>, IDisposable
     {
         const string Namespace = "nordevex-inst";
         readonly string dir = Path.Combine(Path.GetTempPath(), "nordevex-install-test");
         static readonly string Script = Path.Combine(Support.Root, "stubs", "installer.sh");
 
-        public InstallTests()
+        public InstallTests(DisplayFixture display)
         {
-            Dispose();
+            Support.Display = display.Display;
+            Support.Bash(Script + " teardown; rm -rf " + dir);
         }
 
         public void Dispose()
         {
             Support.Bash(Script + " teardown; rm -rf " + dir);
+            Support.Display = null;
         }
 
         Process Installer(string mode)

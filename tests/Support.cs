@@ -34,9 +34,14 @@ namespace Tests
             return port;
         }
 
+        /// <summary>The X display of the processes started here; null keeps this process's own.</summary>
+        public static string Display;
+
         public static Process Start(string file, string args)
         {
             var info = new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            if (Display != null)
+                info.EnvironmentVariables["DISPLAY"] = Display;
             return Process.Start(info);
         }
 

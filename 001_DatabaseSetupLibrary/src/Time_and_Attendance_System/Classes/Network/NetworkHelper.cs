@@ -198,6 +198,9 @@ namespace Time_and_Attendance_System.Classes.Network
         }
         catch (Exception) { }
       }
+
+      while (waitingForResponses > 0 && !stop)
+        Thread.Sleep(500);
     }
 
     void StartScanMySql(object o)
