@@ -33,7 +33,7 @@ namespaces() {
 # A data directory whose NORDEVEX_User (from any host) has the given password.
 datadir() {
   mariadb-install-db --no-defaults --datadir="$1" --user=root --skip-test-db >/dev/null
-  mariadbd --no-defaults --bootstrap --datadir="$1" --user=root --log-error="$1/bootstrap.log" <<SQL
+  mariadbd --no-defaults --bootstrap --datadir="$1" --user=root --log-error="$1/bootstrap.log" 2>/dev/null <<SQL
 FLUSH PRIVILEGES;
 CREATE USER 'NORDEVEX_User'@'%' IDENTIFIED BY '$2';
 CREATE USER 'NORDEVEX_User'@'localhost' IDENTIFIED BY '$2';
