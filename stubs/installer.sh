@@ -4,7 +4,7 @@
 # namespace, the rest of the "LAN", on a /30), the service-control stand-ins on PATH, kernel32's
 # stand-in preloaded, and a display (the user's, else Xvfb). Nothing here reaches beyond the two
 # namespaces it makes.
-#   installer.sh install DIR     lay out DIR (first time) and run the install from it
+#   installer.sh install DIR     lay out DIR (my.ini and data/ the first time) and run the install
 #   installer.sh uninstall DIR   run the uninstall from DIR
 #   installer.sh lan-server start|stop   a server with `tam` on the second namespace, port 3306
 #   installer.sh teardown        end any install still running, stop every server started here
@@ -90,5 +90,5 @@ case "$1" in
     "$0" lan-server stop || true
     ip netns del "$ns" 2>/dev/null || true; ip netns del "$lan" 2>/dev/null || true
     rm -rf "$NORDEVEX_SERVICES" "$landata" ;;
-  *) sed -n '2,14p' "$0"; exit 2 ;;
+  *) sed -n '2,11p' "$0"; exit 2 ;;
 esac

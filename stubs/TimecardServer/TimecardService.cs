@@ -31,7 +31,6 @@ namespace TimecardServer
         }
 
         public T[] Get(int[] ids) { return ids.Where(items.ContainsKey).Select(id => items[id]).ToArray(); }
-        public T Get(int id) { return Get(new[] { id }).FirstOrDefault(); }
         public IEnumerable<T> All { get { return items.Values; } }
         public int Add(T item) { item.Id = ++lastId; items[item.Id] = item; return item.Id; }
         public void Update(T item) { items[item.Id] = item; }
@@ -154,7 +153,7 @@ namespace TimecardServer
 
         public EmployeeWithStatus GetEmployee(int id)
         {
-            var employee = employees.Get(id);
+            var employee = employees.Get(new[] { id }).FirstOrDefault();
             if (employee == null)
                 throw new XmlRpcFaultException(3, "No employee with id " + id + ".");
             var result = new EmployeeWithStatus();
