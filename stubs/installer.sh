@@ -7,8 +7,8 @@
 #   installer.sh install DIR     lay out DIR (my.ini and data/ the first time) and run the install
 #   installer.sh uninstall DIR   run the uninstall from DIR
 #   installer.sh lan-server start|stop   a server with `tam` on the second namespace, port 3306
-#   installer.sh teardown        end any install still running, stop every server started here
-#                                and remove the namespaces
+#   installer.sh teardown        end any install still running, stop every server started here,
+#                                end whatever else runs in the namespaces and remove them
 set -e
 root=$(cd "$(dirname "$0")/.." && pwd)
 ns=${NORDEVEX_NS:-nordevex-inst}
@@ -59,6 +59,18 @@ layout() {
   cp "$1/data/ib_logfile0" "$1/data/ib_logfile0.clean"
 }
 
+# Ends every process left in namespace $1 (KILL after 20 s) and waits until they have gone.
+end_all() {
+  local pids
+  pids=$(ip netns pids "$1" 2>/dev/null) || return 0
+  kill $pids 2>/dev/null || true
+  for i in $(seq 150); do
+    pids=$(ip netns pids "$1" 2>/dev/null) && [ -n "$pids" ] || return 0
+    [ "$i" -lt 100 ] || kill -9 $pids 2>/dev/null || true
+    sleep 0.2
+  done
+}
+
 run_host() {
   build
   namespaces
@@ -88,6 +100,7 @@ case "$1" in
     pkill -f InstallHost.exe || true
     for s in "$NORDEVEX_SERVICES"/*; do [ -e "$s" ] && PATH="$root/stubs/windows:$PATH" net stop "$(basename "$s")" >/dev/null || true; done
     "$0" lan-server stop || true
+    end_all "$ns"; end_all "$lan"
     ip netns del "$ns" 2>/dev/null || true; ip netns del "$lan" 2>/dev/null || true
     rm -rf "$NORDEVEX_SERVICES" "$landata" ;;
   *) sed -n '2,11p' "$0"; exit 2 ;;

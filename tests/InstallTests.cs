@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -12,14 +13,16 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// An X display of their own for the installs, apart from the windows of the in-process tests.
+    /// An X display of each install test's own, so that it shows only the windows of the installs
+    /// that the test started. No reset when its last client leaves: xdotool connects anew for each
+    /// look, and a display in the middle of a reset refuses it.
     /// </summary>
-    public sealed class DisplayFixture : IDisposable
+    public sealed class OwnDisplay : IDisposable
     {
-        readonly Process xvfb = Support.Start("Xvfb", "-displayfd 1 -screen 0 1024x768x24");
+        readonly Process xvfb = Support.Start("Xvfb", "-displayfd 1 -noreset -screen 0 1024x768x24");
         public readonly string Display;
 
-        public DisplayFixture()
+        public OwnDisplay()
         {
             Display = ":" + xvfb.StandardOutput.ReadLine().Trim();
         }
@@ -34,27 +37,39 @@ namespace Tests
     /// The install jobs run from the README's start command (stubs/installer.sh), answering the
     /// dialogs on the display that the tests run under.
     /// </summary>
-    public class InstallTests : IClassFixture<DisplayFixture>, IDisposable
+    public class InstallTests : IDisposable
     {
         const string Namespace = "nordevex-inst";
         readonly string dir = Path.Combine(Path.GetTempPath(), "nordevex-install-test");
         static readonly string Script = Path.Combine(Support.Root, "stubs", "installer.sh");
+        readonly OwnDisplay display = new OwnDisplay();
+        readonly List<int> installs = new List<int>();
 
-        public InstallTests(DisplayFixture display)
+        public InstallTests()
         {
             Support.Display = display.Display;
             Support.Bash(Script + " teardown; rm -rf " + dir);
         }
 
+        /// <summary>
+        /// Ends what the test's installs still run (the layout too) and waits for it, then what
+        /// runs in the namespaces (teardown), before the install folder is removed.
+        /// </summary>
         public void Dispose()
         {
+            foreach (int group in installs)
+                Support.Bash("kill -9 -- -" + group + " 2>/dev/null; while ps -eo pgid=,stat= | grep -q '^ *" + group + " [^Z]'; do sleep 0.2; done");
             Support.Bash(Script + " teardown; rm -rf " + dir);
             Support.Display = null;
+            display.Dispose();
         }
 
+        /// <summary>An install or uninstall in a process group of its own (setsid), for Dispose to end.</summary>
         Process Installer(string mode)
         {
-            return Support.Start("bash", Script + " " + mode + " " + dir);
+            var p = Support.Start("setsid", "bash " + Script + " " + mode + " " + dir);
+            installs.Add(p.Id);
+            return p;
         }
 
         static Tuple<int, string> Finish(Process p)

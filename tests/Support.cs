@@ -64,9 +64,11 @@ namespace Tests
             return result.Item2.Trim();
         }
 
+        /// <summary>The windows showing this text; none when xdotool fails (it then prints an error, not ids).</summary>
         static string[] Showing(string text)
         {
-            return Run("xdotool", "search --onlyvisible --name \"^" + text + "$\"").Item2.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            var result = Run("xdotool", "search --onlyvisible --name \"^" + text + "$\"");
+            return result.Item1 == 0 ? result.Item2.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries) : new string[0];
         }
 
         /// <summary>
@@ -75,10 +77,10 @@ namespace Tests
         /// </summary>
         public static void Click(string text, bool button = true)
         {
-            if (!SpinWait.SpinUntil(() => Showing(text).Any(), 120000))
+            string window = null;
+            if (!SpinWait.SpinUntil(() => (window = Showing(text).FirstOrDefault()) != null, 120000))
                 throw new TimeoutException("nothing shows " + text);
             Thread.Sleep(500);
-            string window = Showing(text)[0];
             Run("xdotool", "mousemove --window " + window + " 10 5 click 1");
             if (button && !SpinWait.SpinUntil(() => !Showing(text).Contains(window), 30000))
                 throw new TimeoutException(text + " is still showing");
