@@ -35,7 +35,7 @@ namespace Tests
 
     /// <summary>
     /// The install jobs run from the README's start command (stubs/installer.sh), answering the
-    /// dialogs on the display that the tests run under.
+    /// dialogs on a display of each test's own.
     /// </summary>
     public class InstallTests : IDisposable
     {
