@@ -7,6 +7,7 @@ using CookComputing.XmlRpc;
 using NORDEVEX.API;
 using NORDEVEX.API.Definitions;
 using NORDEVEX.API.Definitions.Employees;
+using NORDEVEX.API.Definitions.Shifts;
 using NORDEVEX.API.Schedules;
 using NORDEVEX.API.Timecard;
 using Xunit;
@@ -265,6 +266,10 @@ namespace Tests
             var read = (Category)Receive(category, typeof(Category));
             Assert.Null(read.StickyCategoryId);
             Assert.Equal(3, read.Id);
+
+            string lunchBreak = Member("ApplyMode", "<i4>0</i4>") + Member("Duration", "<dateTime.iso8601>20000101T00:30:00</dateTime.iso8601>") + Member("IsPaid", "<boolean>0</boolean>")
+                + Member("RestrictDuration", "<boolean>0</boolean>") + Member("Type", "<i4>1</i4>");
+            Assert.Null(((LunchBreak)Receive(lunchBreak, typeof(LunchBreak))).From);
         }
     }
 }

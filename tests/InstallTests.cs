@@ -170,6 +170,18 @@ namespace Tests
             Assert.Equal("10", Sql("SELECT COUNT(*) FROM inf_holiday_days"));
         }
 
+        [Fact]
+        public void InstallFailsWhenTheDatabaseCannotBeCreated()
+        {
+            Install();
+            Support.Bash("ip netns exec " + Namespace + " mariadb -S " + dir + "/data/mysqld.sock -u root -e \"DROP DATABASE tam; REVOKE ALL PRIVILEGES ON *.* FROM 'NORDEVEX_User'@'%', 'NORDEVEX_User'@'localhost'\"");
+
+            var result = Finish(Installer("install"));
+
+            Assert.NotEqual(0, result.Item1);
+            Assert.Contains("Install failed: Setup couldn't create the database", result.Item2);
+        }
+
         static string Snapshot(string folder)
         {
             return string.Join("\n", Directory.GetFiles(folder, "*", SearchOption.AllDirectories).OrderBy(f => f)

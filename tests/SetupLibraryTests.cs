@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Database_Setup_Library;
 using Microsoft.Win32;
@@ -171,6 +172,19 @@ namespace Tests
         }
 
         [Fact]
+        public void FindOpenPortCountsEveryConnectAcceptedAtOnce()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start(5000);
+            new System.Threading.Thread(() => { try { while (true) listener.AcceptSocket().Close(); } catch (Exception) { } }) { IsBackground = true }.Start();
+
+            var open = new NetworkHelper().FindOpenPort(Enumerable.Repeat(IPAddress.Loopback, 30000).ToList(), ((IPEndPoint)listener.LocalEndpoint).Port, 400);
+            listener.Stop();
+
+            Assert.Equal(30000, open.Count);
+        }
+
+        [Fact]
         public void FindOpenMySqlNeedsTheTamDatabase()
         {
             using (var server = new LoopbackServer())
@@ -180,6 +194,27 @@ namespace Tests
 
                 server.Sql("CREATE DATABASE tam");
                 Assert.Equal(addresses, new NetworkHelper().FindOpenMySql(addresses, server.Port, 10));
+            }
+        }
+
+        [Fact]
+        public void SingleServerScanEndsWhenAServerAnswersBeforeAllAreQueued()
+        {
+            using (var server = new LoopbackServer())
+            {
+                server.Sql("CREATE DATABASE tam");
+                var addresses = new List<IPAddress> { IPAddress.Loopback };
+                // A first scan loads the client, so that the server answers while the rest are queued.
+                new NetworkHelper().FindOpenMySql(addresses, server.Port, 10);
+                addresses.AddRange(Enumerable.Repeat(IPAddress.Parse("127.0.0.2"), 300000));
+                var helper = new NetworkHelper();
+                // As FindSingleOpenMySql sets it, without a scan of this machine's network.
+                typeof(NetworkHelper).GetField("singleMode", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(helper, true);
+
+                var scan = Task.Run(() => helper.FindOpenMySql(addresses, server.Port, 100));
+
+                Assert.True(scan.Wait(60000), "the scan never ended");
+                Assert.Equal(new[] { IPAddress.Loopback }, scan.Result);
             }
         }
     }

@@ -233,7 +233,7 @@ namespace Database_Setup_Library
 
             string connectionString = string.Format("host=localhost; uid={0}; password={1}; port={2}", userID, password, port);
             // There are up to 10 attempts, 2 seconds apart, and any exception restarts the whole
-            // sequence. If all 10 fail, the method returns without throwing.
+            // sequence. If all 10 fail, the last failure ends the install.
             for(int i = 0;i < 10;i++) {
                 try {
                     var conn = new MySqlConnection(connectionString);
@@ -268,6 +268,8 @@ namespace Database_Setup_Library
                 }
                 catch(Exception ex) {
                     EventLog.WriteEntry("NORDEVEX Server Setup", "Iter: " + i + "\r\n" + ex.Message, EventLogEntryType.Warning);
+                    if(i == 9)
+                        throw new InstallException("Setup couldn't create the database: " + ex.Message, ex);
                     Thread.Sleep(2000);
                     continue;
                 }

@@ -63,13 +63,15 @@ namespace WMITest
       if (p == null)
         return null;
 
+      // The output is read as it comes, so a full pipe can't hold the tool up.
+      var output = p.StandardOutput.ReadToEndAsync();
       // If the tool runs past five seconds or exits non-zero, the registry ID is used instead.
       p.WaitForExit(5000);
 
       if (!(p.HasExited && p.ExitCode == 0))
         return null;
 
-      string outputText = p.StandardOutput.ReadToEnd();
+      string outputText = output.Result;
 
       string[] lines = outputText.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
       foreach (string line in lines)

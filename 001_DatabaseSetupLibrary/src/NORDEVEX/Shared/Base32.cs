@@ -45,7 +45,7 @@ namespace NORDEVEX.Shared
 
       // A last character after 'V' is that marker. 'W' to 'Z' mean 1 to 4 real bytes, and the zero
       // padding is cut after decoding.
-      if (value[value.Length - 1] > 'V')
+      if (value.Length > 0 && value[value.Length - 1] > 'V')
       {
         size = 5 - (byte)(value[value.Length - 1] - 'V');
         value = value.Substring(0, value.Length - 1);

@@ -33,6 +33,7 @@ namespace NORDEVEX.API.Definitions.Shifts
             set { elapsed = value; }
         }
 
+        [XmlRpcMissingMapping(MappingAction.Ignore)]
         public int? From
         {
             get { return from; }

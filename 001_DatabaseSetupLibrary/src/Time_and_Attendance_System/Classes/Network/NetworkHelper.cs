@@ -73,7 +73,8 @@ namespace Time_and_Attendance_System.Classes.Network
         thread.Join(TimeSpan.FromSeconds(5));
       }
 
-      return openPorts;
+      lock (openPorts)
+        return new List<IPAddress>(openPorts);
     }
 
     public List<IPAddress> FindOpenMySql()
@@ -223,10 +224,10 @@ namespace Time_and_Attendance_System.Classes.Network
 
       foreach (var address in destinationAddresses)
       {
-        Interlocked.Increment(ref waitingForResponses);
-
         if (stop)
           break;
+
+        Interlocked.Increment(ref waitingForResponses);
 
         ThreadPool.QueueUserWorkItem(param0 =>
           {
@@ -243,7 +244,8 @@ namespace Time_and_Attendance_System.Classes.Network
               var conn = new MySqlConnection(new MySqlConnectionStringBuilder(connString) { Server = address.ToString() }.ToString());
               conn.Open();
 
-              openPorts.Add(address);
+              lock (openPorts)
+                openPorts.Add(address);
 
               conn.Close();
 
@@ -279,8 +281,6 @@ namespace Time_and_Attendance_System.Classes.Network
     {
       try
       {
-        Interlocked.Decrement(ref waitingForResponses);
-
         Socket socket = (Socket)((Object[])ar.AsyncState)[0];
         // EndConnect throws on a refused or unreachable host. The catch drops it, so only accepted
         // connections are recorded.
@@ -289,11 +289,17 @@ namespace Time_and_Attendance_System.Classes.Network
         if (!socket.Connected)
           return;
 
-        openPorts.Add((IPAddress)((Object[])ar.AsyncState)[1]);
+        lock (openPorts)
+          openPorts.Add((IPAddress)((Object[])ar.AsyncState)[1]);
 
         socket.Disconnect(true);
       }
       catch (Exception) { }
+      finally
+      {
+        ((Socket)((Object[])ar.AsyncState)[0]).Close();
+        Interlocked.Decrement(ref waitingForResponses);
+      }
     }
 
     System.Net.NetworkInformation.UnicastIPAddressInformation GetSingleUnicatIp(System.Net.NetworkInformation.NetworkInterface network)
