@@ -6,6 +6,7 @@ using NORDEVEX.Shared;
 
 using Microsoft.Win32;
 using System.Diagnostics;
+using System.Threading.Tasks;
 
 namespace WMITest
 {
@@ -64,7 +65,7 @@ namespace WMITest
         return null;
 
       // The output is read as it comes, so a full pipe can't hold the tool up.
-      var output = p.StandardOutput.ReadToEndAsync();
+      Task<String> output = p.StandardOutput.ReadToEndAsync();
       // If the tool runs past five seconds or exits non-zero, the registry ID is used instead.
       p.WaitForExit(5000);
 
