@@ -58,8 +58,8 @@ namespace Database_Setup_Library
                 return;
             }
             try {
-                var type1 = Type.GetTypeFromProgID("HNetCfg.FWOpenPort");
-                INetFwOpenPort openPort = (INetFwOpenPort)Activator.CreateInstance(type1);
+                var type = Type.GetTypeFromProgID("HNetCfg.FWOpenPort");
+                INetFwOpenPort openPort = (INetFwOpenPort)Activator.CreateInstance(type);
                 // Get the policy
                 INetFwProfile profile = mgr.LocalPolicy.CurrentProfile;
                 openPort.Scope = NET_FW_SCOPE_.NET_FW_SCOPE_ALL;

@@ -53,14 +53,14 @@ namespace WMITest
 
     private static String GetHardId(String fileName)
     {
-      ProcessStartInfo process = new ProcessStartInfo();
-      process.FileName = fileName;
-      process.RedirectStandardOutput = true;
-      process.UseShellExecute = false;
-      process.WindowStyle = ProcessWindowStyle.Hidden;
-      process.CreateNoWindow = true;
+      ProcessStartInfo startInfo = new ProcessStartInfo();
+      startInfo.FileName = fileName;
+      startInfo.RedirectStandardOutput = true;
+      startInfo.UseShellExecute = false;
+      startInfo.WindowStyle = ProcessWindowStyle.Hidden;
+      startInfo.CreateNoWindow = true;
 
-      Process p = Process.Start(process);
+      Process p = Process.Start(startInfo);
       if (p == null)
         return null;
 

@@ -48,7 +48,7 @@ namespace Time_and_Attendance_System.Classes.Network
       if (network == null)
         return new List<IPAddress>();
 
-      var unicastIp = GetSingleUnicatIp(network);
+      var unicastIp = GetSingleUnicastIp(network);
 
       if (unicastIp != null) 
         return GetAddresses(unicastIp);
@@ -229,7 +229,7 @@ namespace Time_and_Attendance_System.Classes.Network
 
         Interlocked.Increment(ref waitingForResponses);
 
-        ThreadPool.QueueUserWorkItem(param0 =>
+        ThreadPool.QueueUserWorkItem(state =>
           {
             try
             {
@@ -302,7 +302,7 @@ namespace Time_and_Attendance_System.Classes.Network
       }
     }
 
-    System.Net.NetworkInformation.UnicastIPAddressInformation GetSingleUnicatIp(System.Net.NetworkInformation.NetworkInterface network)
+    System.Net.NetworkInformation.UnicastIPAddressInformation GetSingleUnicastIp(System.Net.NetworkInformation.NetworkInterface network)
     {
       System.Net.NetworkInformation.UnicastIPAddressInformation result = null;
 
